@@ -1,0 +1,97 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="AMITdeviceConfigurationNamespace")]
+public class FilterEthSecPortOutputFilterRule : object, System.ComponentModel.INotifyPropertyChanged {
+    
+    private PortTrunkList affectedPortsField;
+    
+    private bool filterUnicastsField;
+    
+    private bool filterMulticastsField;
+    
+    private bool filterBroadcastsField;
+
+    private System.ComponentModel.PropertyChangedEventHandler eventPropertyChanged;
+
+    public FilterEthSecPortOutputFilterRule() {
+        this.filterUnicastsField = false;
+        this.filterMulticastsField = false;
+        this.filterBroadcastsField = false;
+    }
+    
+    public PortTrunkList AffectedPorts {
+        get {
+            return this.affectedPortsField;
+        }
+        set {
+            this.affectedPortsField = value;
+            this.RaisePropertyChanged("AffectedPorts");
+        }
+    }
+    
+    public bool FilterUnicasts {
+        get {
+            return this.filterUnicastsField;
+        }
+        set {
+            this.filterUnicastsField = value;
+            this.RaisePropertyChanged("FilterUnicasts");
+        }
+    }
+    
+    public bool FilterMulticasts {
+        get {
+            return this.filterMulticastsField;
+        }
+        set {
+            this.filterMulticastsField = value;
+            this.RaisePropertyChanged("FilterMulticasts");
+        }
+    }
+    
+    public bool FilterBroadcasts {
+        get {
+            return this.filterBroadcastsField;
+        }
+        set {
+            this.filterBroadcastsField = value;
+            this.RaisePropertyChanged("FilterBroadcasts");
+        }
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged {
+        add {
+            PropertyChangedEventHandler handler = this.eventPropertyChanged;
+            PropertyChangedEventHandler handler2;
+            do {
+                handler2 = handler;
+                PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
+                handler = System.Threading.Interlocked.CompareExchange(ref this.eventPropertyChanged, handler3, handler2);
+            } while ((object)handler != (object)handler2);
+        }
+        remove {
+            PropertyChangedEventHandler handler = this.eventPropertyChanged;
+            PropertyChangedEventHandler handler2;
+            do {
+                handler2 = handler;
+                PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
+                handler = System.Threading.Interlocked.CompareExchange(ref this.eventPropertyChanged, handler3, handler2);
+            } while ((object)handler != (object)handler2);
+        }
+    }
+
+    protected void RaisePropertyChanged(string propertyName) {
+        PropertyChangedEventHandler propertyChanged = this.eventPropertyChanged;
+        if(propertyChanged != null) {
+            propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="AMITdeviceConfigurationNamespace")]
+public class PortCtlEthSec : object, System.ComponentModel.INotifyPropertyChanged {
+    
+    private PortCtlEthSecPortDefaults portDefaultsField;
+    
+    private PortCtlEthSecPortCtlRule[] portCtlRuleField;
+    
+    private bool enabledField;
+
+    private System.ComponentModel.PropertyChangedEventHandler eventPropertyChanged;
+
+    public PortCtlEthSecPortDefaults PortDefaults {
+        get {
+            return this.portDefaultsField;
+        }
+        set {
+            this.portDefaultsField = value;
+            this.RaisePropertyChanged("PortDefaults");
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute("PortCtlRule")]
+    public PortCtlEthSecPortCtlRule[] PortCtlRule {
+        get {
+            return this.portCtlRuleField;
+        }
+        set {
+            this.portCtlRuleField = value;
+            this.RaisePropertyChanged("PortCtlRule");
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool enabled {
+        get {
+            return this.enabledField;
+        }
+        set {
+            this.enabledField = value;
+            this.RaisePropertyChanged("enabled");
+        }
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged {
+        add {
+            PropertyChangedEventHandler handler = this.eventPropertyChanged;
+            PropertyChangedEventHandler handler2;
+            do {
+                handler2 = handler;
+                PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)System.Delegate.Combine(handler2, value);
+                handler = System.Threading.Interlocked.CompareExchange(ref this.eventPropertyChanged, handler3, handler2);
+            } while ((object)handler != (object)handler2);
+        }
+        remove {
+            PropertyChangedEventHandler handler = this.eventPropertyChanged;
+            PropertyChangedEventHandler handler2;
+            do {
+                handler2 = handler;
+                PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)System.Delegate.Remove(handler2, value);
+                handler = System.Threading.Interlocked.CompareExchange(ref this.eventPropertyChanged, handler3, handler2);
+            } while ((object)handler != (object)handler2);
+        }
+    }
+
+    protected void RaisePropertyChanged(string propertyName) {
+        PropertyChangedEventHandler propertyChanged = this.eventPropertyChanged;
+        if(propertyChanged != null) {
+            propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
