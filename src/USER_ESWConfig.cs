@@ -114,4 +114,6 @@ public enum PortName {
     X15,
     
     X16,
+    
+    Switch,
 }

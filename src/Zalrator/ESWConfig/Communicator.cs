@@ -31,7 +31,7 @@ namespace Zalrator.ESWConfig
             captureDevice = captureInterface;
             // Promiscuous mode lets replies not addressed to this host's MAC be captured; the 1 ms
             // read timeout keeps reads from blocking long.
-            captureDevice.Open(DeviceMode.Promiscuous, 1);
+            captureDevice.Open(DeviceModes.Promiscuous, 1);
         }
 
         public class TimeoutException : Exception

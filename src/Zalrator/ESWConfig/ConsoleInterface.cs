@@ -51,10 +51,12 @@ namespace Zalrator.ESWConfig
         // or powershell via console redirection. Otherwise allocate own console window. This is
         // due this program being designed as windows GUI one (were working console window does no exist).
         bool consoleFreshlyAllocated;
+        // kernel32 exists only on Windows; elsewhere the process already has its terminal.
+        bool onWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
 
         // -1 means attach to the parent process's console. This fails when there is no parent
         // console, for example when the program is started from Explorer.
-        if (AttachConsole(-1))
+        if (!onWindows || AttachConsole(-1))
           consoleFreshlyAllocated = false;
         else
         {
@@ -76,7 +78,8 @@ namespace Zalrator.ESWConfig
           Console.ReadKey();
         }
 
-        FreeConsole();
+        if (onWindows)
+          FreeConsole();
       }
 
       return returnCode;

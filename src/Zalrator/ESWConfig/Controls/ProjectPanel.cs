@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Zalrator.Pascal;
 using Zalrator.RBSW024;
 using Zalrator.ESWConfig.Properties;
 using SwitchTypeInfo = Zalrator.RBSW024.Rbsw024TypeId.SwitchTypeInfo;

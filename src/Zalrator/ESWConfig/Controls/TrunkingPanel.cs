@@ -1,6 +1,4 @@
-using Zalrator.Log;
 using Zalrator.RBSW024;
-using Zalrator.Win.Forms.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
