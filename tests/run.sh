@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs every test under Mono and Xvfb.
+set -eu
+here=$(cd "$(dirname "$0")" && pwd)
+dotnet build "$here/ESWConfig.Tests/ESWConfig.Tests.csproj" -nologo -v q
+xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  "$here/ESWConfig.Tests/bin/Debug/net48/ESWConfig.Tests.dll" "$@"
