@@ -1,0 +1,10 @@
+#!/usr/bin/env bash
+# Makes the veth pair esw0 (for ESWConfig) / esw1 (for the stand-in) when it is missing, then
+# runs the switch stand-in on esw1 in the foreground. Build it first: dotnet build stubs/SwitchStandIn.csproj
+# Usage: stubs/switch-standin.sh [MODEL [SERIAL]]     e.g. stubs/switch-standin.sh RB-SW0B0/CR1
+set -eu
+here=$(cd "$(dirname "$0")" && pwd)
+ip link show esw0 >/dev/null 2>&1 || ip link add esw0 type veth peer name esw1
+ip link set esw0 up
+ip link set esw1 up
+exec mono "$here/bin/Debug/net48/SwitchStandIn.exe" esw1 "${1:-RB-SW024/CM1}" "${2:-20240001}"
