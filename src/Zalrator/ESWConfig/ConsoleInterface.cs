@@ -473,12 +473,14 @@ namespace Zalrator.ESWConfig
     private int doPrintDeviceMetadata(ICaptureDevice iface)
     {
       var comm = new Rbsw024Communicator(iface);
-      // Communication errors are only printed here. The metadata is printed whatever happens, and
-      // the code is always 0.
+      // Communication errors are printed here; then there is no metadata to print and the code is 1.
       var deviceInfo = comm.GetDeviceInfo((x) =>
       {
         Console.WriteLine("Device communication error:  " + x);
       });
+
+      if (deviceInfo == null)
+        return 1;
 
       Console.WriteLine("Device configuration read:");
       Console.WriteLine("    Device model                  :    {0}", Rbsw024TypeId.GetSwitchType(deviceInfo.HardwareId).Model.ToString());
