@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 
 using SharpPcap;
+using SharpPcap.LibPcap;
 using Zalrator.RBSW024;
 
 namespace Zalrator.ESWConfig
@@ -83,6 +84,11 @@ namespace Zalrator.ESWConfig
             : base(captureInterface)
         {
             captureDevice.Filter = "ether proto 0x88b5";
+            // Linux's libpcap can block for good in a read that finds only frames the new filter
+            // drops; in non-blocking mode every read comes back, so the reply timeout holds.
+            var live = captureDevice as LibPcapLiveDevice;
+            if (live != null)
+                live.NonBlockingMode = true;
             ownMac = (captureDevice.MacAddress != null) ? captureDevice.MacAddress.GetAddressBytes() : new byte[6];
         }
 
