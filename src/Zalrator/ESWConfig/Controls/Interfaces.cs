@@ -49,4 +49,11 @@ namespace Zalrator.ESWConfig.Controls
     {
         void Clear();
     }
+
+    /// <summary>
+    /// A configuration page: loads, saves, validates and clears its part of the model.
+    /// </summary>
+    public interface IPanel : ILoadable, ISaveable, IValidateable, IClearable
+    {
+    }
 }
