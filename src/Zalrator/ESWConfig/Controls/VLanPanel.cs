@@ -27,6 +27,7 @@ namespace Zalrator.ESWConfig.Controls
 		
 		#region Members
 		bool showErrorQuestion;
+		bool endingDetailsEdit;
 		BindingList<VLanEntry> vLanItems;
 		BindingStringList<VLanEntry> vLanDefaults;
 		BindingStringList<PortTrunkEntry> portItems;
@@ -538,9 +539,8 @@ namespace Zalrator.ESWConfig.Controls
 			}
 			{ //port's membership state in defined vlan
 				DataGridViewComboBoxColumn insideColumn = new DataGridViewComboBoxColumn();
-				insideColumn.DataSource = EnumHelper.ToList(typeof(EUntagTagKeepTag));
-				insideColumn.DisplayMember = "Value";
-				insideColumn.ValueMember = "Key";
+				// Mono parses the chosen text with the enum's converter, so the items are the values.
+				insideColumn.DataSource = Enum.GetValues(typeof(EUntagTagKeepTag));
 				insideColumn.DataPropertyName = "TagState";
 				insideColumn.Name = "untagTagKeepTagCol";
 				insideColumn.HeaderText = "Untagged/Tagged/Keep tag";
@@ -1210,7 +1210,12 @@ namespace Zalrator.ESWConfig.Controls
 					portEntry.RemoveVLan(vLanEntry);
 				}
 			}
-			dgvDetails.EndEdit();
+			// Under Mono EndEdit commits the value again and raises this event once more.
+			if(!endingDetailsEdit) {
+				endingDetailsEdit = true;
+				dgvDetails.EndEdit();
+				endingDetailsEdit = false;
+			}
 		}
 		#endregion
 		#region IPanel implementation
