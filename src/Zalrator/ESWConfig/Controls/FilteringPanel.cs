@@ -532,7 +532,8 @@ namespace Zalrator.ESWConfig.Controls
             // a box in the lower grid therefore changes that rule directly.
             targetPortItems.Clear();
             gbTargetPorts.Text = "Destination ports";
-            if (dgvDestinationMacAddress.CurrentRow != null)
+            // Under Mono the removed row is still current while the selection changes.
+            if (dgvDestinationMacAddress.CurrentRow != null && dgvDestinationMacAddress.CurrentRow.Index < staticSwitchRuleItems.Count)
             {
                 // The grid row index equals the list index because the grid is bound to
                 // staticSwitchRuleItems and user sorting does not reorder the list.
@@ -641,7 +642,7 @@ namespace Zalrator.ESWConfig.Controls
                 }
 
                 toolTipDgvCell.SetToolTip(dgvDestinationMacAddress, string.Format(
-                    Resources.tollTipCorrespondingAddresses_0_ipAddresses, string.Join("\n", ipsAffectedByMulticastMac)));
+                    Resources.tollTipCorrespondingAddresses_0_ipAddresses, cell.Value, string.Join("\n", ipsAffectedByMulticastMac)));
             } 
         }
 

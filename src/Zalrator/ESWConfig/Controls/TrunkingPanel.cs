@@ -587,7 +587,8 @@ namespace Zalrator.ESWConfig.Controls
             // Edits in the port grid therefore change that trunk directly.
             this.portItems.Clear();
             this.gbPorts.Text = "Ports";
-            if (this.dgvTrunks.CurrentRow != null)
+            // Under Mono the removed row is still current while the selection changes.
+            if (this.dgvTrunks.CurrentRow != null && this.dgvTrunks.CurrentRow.Index < this.trunkItems.Count)
             {
                 var targetTrunk = this.trunkItems[this.dgvTrunks.CurrentRow.Index];
                 this.FillDetails(targetTrunk);

@@ -1165,7 +1165,8 @@ namespace Zalrator.ESWConfig.Controls
 		{
 			detailItems.Clear();
 			gbDetails.Text = "Details";
-			if(dgvVLans.CurrentRow != null) {
+			// Under Mono the removed row is still current while the selection changes.
+			if(dgvVLans.CurrentRow != null && dgvVLans.CurrentRow.Index < vLanItems.Count) {
 				var vLanEntry = vLanItems[dgvVLans.CurrentRow.Index];
 				FillDetails(vLanEntry);
 			}
