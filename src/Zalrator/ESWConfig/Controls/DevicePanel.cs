@@ -286,7 +286,7 @@ namespace Zalrator.ESWConfig.Controls
                 try
                 {
                     string ext = Path.GetExtension(openBinaryDialog.FileName);
-                    if (ext.ToLower() == Properties.Resources.binExtension)
+                    if (ext.ToLower() == Properties.Resources.binDefaultExtension)
                     {
                         this.binaryConfigurationHolder = BinaryConfigurationHolder.LoadFromFile(
                             openBinaryDialog.FileName,
@@ -351,7 +351,7 @@ namespace Zalrator.ESWConfig.Controls
             try
             {
                 string ext = Path.GetExtension(fileName);
-                if (ext.ToLower() == Properties.Resources.binExtension)
+                if (ext.ToLower() == Properties.Resources.binDefaultExtension)
                 {
                     this.binaryConfigurationHolder.SaveToFile(fileName, ErrorLogCallback);
                 }
