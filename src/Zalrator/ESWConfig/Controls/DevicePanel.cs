@@ -468,8 +468,9 @@ namespace Zalrator.ESWConfig.Controls
                 // connection attempt, so no action can use data from the previous device while
                 // detection runs.
                 this.UpdateDeviceInfo(null);
+                this.deviceInfo = null;
                 this.communicator = new Rbsw024Communicator(this.iface);
-                // deviceInfo is assigned only when GetDeviceInfo returns. It is not passed to
+                // deviceInfo stays null unless GetDeviceInfo returns one. It is not passed to
                 // UpdateDeviceInfo here; the detected device goes out through DetectDeviceModel
                 // when the worker completes.
                 this.deviceInfo = this.communicator.GetDeviceInfo(ErrorLogCallback);
