@@ -526,6 +526,12 @@ namespace Zalrator.ESWConfig
             this.devicePanel.Size = new System.Drawing.Size(806, 502);
             this.devicePanel.TabIndex = 1;
             this.devicePanel.LogThrow += new Zalrator.ESWConfig.Controls.LogThrowEventHandler(this.panel_LogThrow);
+            this.devicePanel.LogClear += new Zalrator.ESWConfig.Controls.DevicePanel.LogClearEventHandler(this.devicePanel_LogClear);
+            this.devicePanel.DetectDeviceModel += new Zalrator.ESWConfig.Controls.DevicePanel.DetectDeviceModelEventHandler(this.devicePanel_DetectDeviceModel);
+            this.devicePanel.DetectModelRequest += new Zalrator.ESWConfig.Controls.DevicePanel.DetectModelRequestEventHandler(this.devicePanel_DetectModelRequest);
+            this.devicePanel.DownloadRequest += new Zalrator.ESWConfig.Controls.DevicePanel.DownloadRequestEventHandler(this.devicePanel_DownloadRequest);
+            this.devicePanel.DownloadFinished += new Zalrator.ESWConfig.Controls.DevicePanel.DownloadFinishedEventHandler(this.devicePanel_DownloadFinished);
+            this.devicePanel.DownloadProgress += new Zalrator.ESWConfig.Controls.DevicePanel.DownloadProgressEventHandler(this.devicePanel_DownloadProgress);
             // 
             // tabVLan
             // 

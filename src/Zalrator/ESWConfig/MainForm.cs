@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using SharpPcap;
 using Zalrator.ESWConfig.Controls;
 using Zalrator.ESWConfig.GUI;
 using Zalrator.ESWConfig.Properties;
@@ -428,6 +430,80 @@ namespace Zalrator.ESWConfig
         private void panel_LogThrow(object sender, string message, EErrorType eLogType, Navigation source)
         {
             logPanel.Log(message, eLogType, source);
+        }
+
+        private void devicePanel_LogClear(object sender, EventArgs e)
+        {
+            logPanel.Clear();
+        }
+
+        /// <summary>
+        /// Ends a detection on the device page or a scan of the adapters (then on the scan's
+        /// thread): the device page takes the adapter and shows the device, and the project page
+        /// takes its model.
+        /// </summary>
+        private void devicePanel_DetectDeviceModel(object sender, DeviceInfo deviceInfo, ICaptureDevice iface, Rbsw024Communicator communicator)
+        {
+            devicePanel.SetInterfaceAndCommunicator(iface, communicator);
+            devicePanel.UpdateDeviceInfo(deviceInfo);
+            if (deviceInfo != null)
+            {
+                projectPanel.detectDeviceModel(Rbsw024TypeId.GetSwitchType(deviceInfo.HardwareId));
+            }
+        }
+
+        /// <summary>
+        /// The scan saves the adapter that answered; the adapter list selects it again.
+        /// </summary>
+        private void message_DetectDeviceModel(object sender, DeviceInfo deviceInfo, ICaptureDevice iface, Rbsw024Communicator communicator)
+        {
+            devicePanel.LoadAdapters();
+            devicePanel_DetectDeviceModel(sender, deviceInfo, iface, communicator);
+        }
+
+        /// <summary>
+        /// Scans the adapters off the window's thread while the dialog shows its progress.
+        /// </summary>
+        private void devicePanel_DetectModelRequest(object sender, EventArgs e)
+        {
+            using (EswconfigMessage message = new EswconfigMessage())
+            {
+                message.DetectDeviceModel += message_DetectDeviceModel;
+                message.LogThrow += panel_LogThrow;
+                message.LogClear += devicePanel_LogClear;
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.DoWork += delegate { message.DetectDeviceModelFunction(); };
+                // Started once the dialog has its window, so that its updates are marshalled to it.
+                message.Shown += delegate { worker.RunWorkerAsync(); };
+                message.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// An upload takes the configuration as the pages hold it now.
+        /// </summary>
+        private void devicePanel_DownloadRequest(object sender, EventArgs e)
+        {
+            CollectConfiguration();
+            devicePanel.UpdateConfiguration(model);
+        }
+
+        private void devicePanel_DownloadFinished(object sender, EventArgs e)
+        {
+            SetStatus(Resources.msgUploadingOk);
+        }
+
+        /// <summary>
+        /// Raised on the upload's thread.
+        /// </summary>
+        private void devicePanel_DownloadProgress(object sender, uint actionNumber, uint actionsTotal, string actuallyDoing)
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)(() => devicePanel_DownloadProgress(sender, actionNumber, actionsTotal, actuallyDoing)));
+                return;
+            }
+            SetStatus(string.Format("{0} {1}/{2} {3}", Resources.msgUploading, actionNumber, actionsTotal, actuallyDoing));
         }
 
         /// <summary>
