@@ -19,7 +19,7 @@ namespace ESWConfig.Tests
     /// </summary>
     public class MainFormTests
     {
-        static void WithForm(Action<MainForm> body)
+        internal static void WithForm(Action<MainForm> body)
         {
             Exception error = null;
             var thread = new Thread(() =>
@@ -63,7 +63,7 @@ namespace ESWConfig.Tests
             return seen.Select(f => f.Text).ToList();
         }
 
-        static T Find<T>(Control root, string name) where T : Control
+        internal static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
         }
@@ -78,7 +78,7 @@ namespace ESWConfig.Tests
             form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(m => m.Name == item).PerformClick();
         }
 
-        static void ShowPage(MainForm form, string label)
+        internal static void ShowPage(MainForm form, string label)
         {
             Find<SelectionLabel>(Find<Control>(form, "tlpNavigation"), label).PerformClick();
             Application.DoEvents();
@@ -87,7 +87,7 @@ namespace ESWConfig.Tests
         /// <summary>
         /// Picks an item as the user does, which raises SelectionChangeCommitted.
         /// </summary>
-        static void Pick(ComboBox box, string text)
+        internal static void Pick(ComboBox box, string text)
         {
             box.SelectedIndex = box.Items.Cast<object>().Select(x => x.ToString()).ToList().IndexOf(text);
             typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
@@ -143,7 +143,7 @@ namespace ESWConfig.Tests
             return model;
         }
 
-        static List<ListViewItem> Log(MainForm form)
+        internal static List<ListViewItem> Log(MainForm form)
         {
             return Find<ListView>(form, "lvErrorList").Items.Cast<ListViewItem>().ToList();
         }
