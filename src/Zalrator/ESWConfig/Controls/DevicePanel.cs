@@ -286,7 +286,7 @@ namespace Zalrator.ESWConfig.Controls
                 try
                 {
                     string ext = Path.GetExtension(openBinaryDialog.FileName);
-                    if (ext.ToLower() == Properties.Resources.binExtension)
+                    if (ext.ToLower() == Properties.Resources.binDefaultExtension)
                     {
                         this.binaryConfigurationHolder = BinaryConfigurationHolder.LoadFromFile(
                             openBinaryDialog.FileName,
@@ -351,7 +351,7 @@ namespace Zalrator.ESWConfig.Controls
             try
             {
                 string ext = Path.GetExtension(fileName);
-                if (ext.ToLower() == Properties.Resources.binExtension)
+                if (ext.ToLower() == Properties.Resources.binDefaultExtension)
                 {
                     this.binaryConfigurationHolder.SaveToFile(fileName, ErrorLogCallback);
                 }
@@ -468,8 +468,9 @@ namespace Zalrator.ESWConfig.Controls
                 // connection attempt, so no action can use data from the previous device while
                 // detection runs.
                 this.UpdateDeviceInfo(null);
+                this.deviceInfo = null;
                 this.communicator = new Rbsw024Communicator(this.iface);
-                // deviceInfo is assigned only when GetDeviceInfo returns. It is not passed to
+                // deviceInfo stays null unless GetDeviceInfo returns one. It is not passed to
                 // UpdateDeviceInfo here; the detected device goes out through DetectDeviceModel
                 // when the worker completes.
                 this.deviceInfo = this.communicator.GetDeviceInfo(ErrorLogCallback);
@@ -502,9 +503,9 @@ namespace Zalrator.ESWConfig.Controls
                 this.switchType = Rbsw024TypeId.DeviceDB
                     .First(x => x.HwTypeId == deviceInfo.HardwareId);
                 this.tbDeviceType.Text = this.switchType.Name;
-                // Serial number and configuration version arrive as byte arrays and are decoded as
+                // The serial number arrives as one digit a byte, the configuration version as
                 // ASCII.
-                this.tbSerialNumber.Text = Encoding.ASCII.GetString(deviceInfo.SerialNumber);
+                this.tbSerialNumber.Text = string.Join("", Array.ConvertAll(deviceInfo.SerialNumber, x => x.ToString()));
                 this.tbCfgVersion.Text = Encoding.ASCII.GetString(deviceInfo.UserConfigVersion);
                 this.tbHardwareConfigVersion.Text = Convert.ToString(deviceInfo.HardwareConfigVersion);
             }
