@@ -503,9 +503,9 @@ namespace Zalrator.ESWConfig.Controls
                 this.switchType = Rbsw024TypeId.DeviceDB
                     .First(x => x.HwTypeId == deviceInfo.HardwareId);
                 this.tbDeviceType.Text = this.switchType.Name;
-                // The serial number arrives as one digit a byte, the configuration version as
+                // Serial number and configuration version arrive as byte arrays and are decoded as
                 // ASCII.
-                this.tbSerialNumber.Text = string.Join("", Array.ConvertAll(deviceInfo.SerialNumber, x => x.ToString()));
+                this.tbSerialNumber.Text = Encoding.ASCII.GetString(deviceInfo.SerialNumber);
                 this.tbCfgVersion.Text = Encoding.ASCII.GetString(deviceInfo.UserConfigVersion);
                 this.tbHardwareConfigVersion.Text = Convert.ToString(deviceInfo.HardwareConfigVersion);
             }
