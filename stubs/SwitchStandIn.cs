@@ -7,7 +7,7 @@
 // written, with the chip's product number in each port's register 0x03; 32 x 32 PHY registers and
 // a 512-byte EEPROM behind Global2's command and data registers; an address table learned from
 // the source addresses of received frames and walked through Global1's ATU registers; a raw
-// temperature reading in PHY 0 register 0x1A. Board 0's EEPROM starts with the serial number,
+// temperature reading in PHY 0 register 0x1A. Board 0's EEPROM starts with the serial number (8 characters),
 // hardware configuration version and hardware id that the switch leaves the factory with.
 //
 // Usage: mono SwitchStandIn.exe INTERFACE MODEL [SERIAL]   e.g.  esw1 RB-SW024/CM1 20240001
@@ -53,7 +53,7 @@ namespace Zalrator.ESWConfig.Stubs
                 for (int port = 0; port < 7; port++)
                     board.Registers[0x10 + port, 0x03] = (ushort)(model.ChipProductNo << 4 | 1);
             for (int i = 0; i < 8; i++)
-                boards[0].Eeprom[0x1F6 + i] = (byte)(serial[i] - '0');
+                boards[0].Eeprom[0x1F6 + i] = (byte)serial[i];
             boards[0].Eeprom[0x1FE] = model.HwConfigurations.Max(x => x.Version);
             boards[0].Eeprom[0x1FF] = model.HwTypeId;
             attachedPort = (byte)model.Ports[0].Mapping.port;

@@ -95,7 +95,7 @@ namespace ESWConfig.Tests
                 Assert.Equal(Encoding.ASCII.GetBytes("V1-0    "), read(comm, b, 0x1EE, 8));
             }
             // Serial number, hardware configuration version and hardware id stay as the maker wrote them.
-            Assert.Equal(new byte[] { 2, 0, 2, 4, 0, 0, 0, 1, 0, 0x54 }, read(comm, 0, 0x1F6, 10));
+            Assert.Equal(Encoding.ASCII.GetBytes("20240001").Concat(new byte[] { 0, 0x54 }), read(comm, 0, 0x1F6, 10));
         }
 
         [Fact]

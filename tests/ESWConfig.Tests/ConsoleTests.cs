@@ -43,11 +43,11 @@ namespace ESWConfig.Tests
             device.Run(OneBoard);
             var index = LibPcapLiveDeviceList.Instance.ToList().FindIndex(x => x.Name == "esw0").ToString();
             Assert.Equal(0, Program(out output, "--if", "esw0", "-m"));
-            Assert.Contains("20240001", output);
+            Assert.Contains("5048505248484849", output);   // "20240001"
             Assert.Equal(0, Program(out output, "--if", index, "-m"));
-            Assert.Contains("20240001", output);
+            Assert.Contains("5048505248484849", output);   // "20240001"
             Assert.Equal(0, ProgramTyping(index + "\n", out output, "-i", "-m"));
-            Assert.Contains("20240001", output);
+            Assert.Contains("5048505248484849", output);   // "20240001"
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace ESWConfig.Tests
             device.Run(TwoBoards);
             Assert.Equal(0, Program(out output, "--if", "esw0", "-m"));
             Assert.Contains("Device model                  :    RBSW0B0CR1", output);
-            Assert.Contains("Device serial number          :    20240001", output);
+            Assert.Contains("Device serial number          :    5048505248484849", output);
             Assert.Contains("Hardware configuration version:    0", output);
         }
 
@@ -165,7 +165,7 @@ namespace ESWConfig.Tests
             Program(out output, "--if", "esw0", "-f");
             Assert.Equal(0, Program(out output, "--if", "esw0", "-ddde"));
             Assert.Contains("00  000 :    [ 7F BC    30 00 ]", output);
-            Assert.Contains("00  1FC :    [ 00 01    00 4F ]", output);  // serial ends ..01, version 0, id 0x4F
+            Assert.Contains("00  1FC :    [ 30 31    00 4F ]", output);  // serial ends "01", version 0, id 0x4F
         }
 
         [Fact]
