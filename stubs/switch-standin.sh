@@ -4,7 +4,5 @@
 # Usage: stubs/switch-standin.sh [MODEL [SERIAL]]     e.g. stubs/switch-standin.sh RB-SW0B0/CR1
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
-ip link show esw0 >/dev/null 2>&1 || ip link add esw0 type veth peer name esw1
-ip link set esw0 up
-ip link set esw1 up
+"$here/veth.sh"
 exec mono "$here/bin/Debug/net48/SwitchStandIn.exe" esw1 "${1:-RB-SW024/CM1}" "${2:-20240001}"

@@ -5,5 +5,7 @@ set -eu
 here=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$here/ESWConfig.Tests/ESWConfig.Tests.csproj" -nologo -v q
 dotnet build "$here/../stubs/SwitchStandIn.csproj" -nologo -v q
+# The pair is there before the tests first list the interfaces (the list is read once).
+"$here/../stubs/veth.sh"
 xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   "$here/ESWConfig.Tests/bin/Debug/net48/ESWConfig.Tests.dll" "$@"
