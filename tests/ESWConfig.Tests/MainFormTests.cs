@@ -337,6 +337,53 @@ namespace ESWConfig.Tests
         }
 
         [Fact]
+        public void DefaultVlanChosenInThePortsGridIsKept()
+        {
+            string file = Write(SampleConfiguration.Build()), saved = TempFile();
+            WithForm(form =>
+            {
+                form.OpenConfiguration(file);
+                ShowPage(form, "slbVLan");
+                Find<SelectionLabel>(form, "slbPorts").PerformClick();
+                var ports = Grid(form, "vLanPanel", "dgvPorts");
+                // The grid opens the combo on entering the cell; the user picks "Default" and leaves the row.
+                ports.CurrentCell = ports[3, Row(ports, "X3")];
+                Application.DoEvents();
+                Pick((ComboBox)ports.EditingControl, "Default");
+                Application.DoEvents();
+                ports.CurrentCell = ports[0, Row(ports, "X1")];
+                Application.DoEvents();
+
+                Assert.Equal(Row(ports, "X1"), ports.CurrentCell.RowIndex);
+                Assert.Equal("Default", ports[3, Row(ports, "X3")].FormattedValue);
+                Answer(DialogResult.Yes, () => Assert.True(form.SaveConfiguration(saved)));
+            });
+            var port = Load(saved).XmlLogicModel.Ethernet.VLANs.VLANPortConfiguration.VlanPort.Single(p => p.id == PortName.X3);
+            Assert.Equal("default", ((VLANLink)port.DefaultVLAN.Item).id);
+        }
+
+        [Fact]
+        public void AnInvalidVlanTagIsRestoredWhenTheUserAgrees()
+        {
+            WithForm(form =>
+            {
+                Find<CheckBox>(form, "chbVLans").Checked = true;
+                ShowPage(form, "slbVLan");
+                Find<Button>(form, "btnAddVLan").PerformClick();
+                var vlans = Find<DataGridView>(form, "dgvVLans");
+                const int row = 1;
+                vlans.CurrentCell = vlans[1, row];
+                vlans.BeginEdit(true);
+                vlans.EditingControl.Text = "5000";
+                Assert.Single(Answer(DialogResult.Yes, () => vlans.CurrentCell = vlans[0, 0]));
+                Application.DoEvents();
+
+                Assert.Equal(0, vlans.CurrentCell.RowIndex);
+                Assert.Equal(2, vlans[1, row].Value);
+            });
+        }
+
+        [Fact]
         public void BondingOffPutsTheTrunkPortsBackAndOnTakesThemAgain()
         {
             WithForm(form =>

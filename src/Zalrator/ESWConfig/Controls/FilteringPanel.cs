@@ -602,6 +602,9 @@ namespace Zalrator.ESWConfig.Controls
                         {
                             dgvDestinationMacAddress.Rows[e.RowIndex].ErrorText = string.Empty;
                             dgvDestinationMacAddress.CancelEdit();
+                            // Mono commits the entered value after this handler all the same, so the previous one is put back after it.
+                            var previous = dgvDestinationMacAddress[e.ColumnIndex, e.RowIndex].Value;
+                            BeginInvoke((MethodInvoker)delegate { dgvDestinationMacAddress[e.ColumnIndex, e.RowIndex].Value = previous; });
                             e.Cancel = false;
                         }
                     }

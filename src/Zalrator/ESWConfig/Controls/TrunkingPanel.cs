@@ -652,6 +652,9 @@ namespace Zalrator.ESWConfig.Controls
                     {
                         this.dgvTrunks.Rows[e.RowIndex].ErrorText = String.Empty;
                         this.dgvTrunks.CancelEdit();
+                        // Mono commits the entered value after this handler all the same, so the previous one is put back after it.
+                        var previous = this.dgvTrunks[e.ColumnIndex, e.RowIndex].Value;
+                        this.BeginInvoke((MethodInvoker)delegate { this.dgvTrunks[e.ColumnIndex, e.RowIndex].Value = previous; });
                         e.Cancel = false;
                     }
                 }

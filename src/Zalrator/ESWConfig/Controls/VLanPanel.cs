@@ -705,6 +705,9 @@ namespace Zalrator.ESWConfig.Controls
 					if (dialogResult == DialogResult.Yes) {
 						dgvVLans.Rows[e.RowIndex].ErrorText = String.Empty;
 						dgvVLans.CancelEdit();
+						// Mono commits the entered value after this handler all the same, so the previous one is put back after it.
+						var previous = dgvVLans[e.ColumnIndex, e.RowIndex].Value;
+						BeginInvoke((MethodInvoker)delegate { dgvVLans[e.ColumnIndex, e.RowIndex].Value = previous; });
 						e.Cancel = false;
 					}
 				} //user doesn't want to go back
@@ -1157,8 +1160,20 @@ namespace Zalrator.ESWConfig.Controls
 					binding.AddRange(portEntry.LinkedVLans);
 					comboBox.DataSource = binding;
 					comboBox.SelectedItem = entry;
+					// Mono's combo commits only when the cell is left, and then cannot make a VLanEntry of
+					// the chosen text: under Mono the choice is taken as the user makes it.
+					comboBox.SelectionChangeCommitted -= defVLanCombo_SelectionChangeCommitted;
+					if(Type.GetType("Mono.Runtime") != null)
+						comboBox.SelectionChangeCommitted += defVLanCombo_SelectionChangeCommitted;
 				}
 			}
+		}
+		
+		void defVLanCombo_SelectionChangeCommitted(object sender, EventArgs e)
+		{
+			portItems.BindingValues[dgvPorts.CurrentRow.Index].DefVLan = (VLanEntry)((ComboBox)sender).SelectedItem;
+			dgvPorts.CancelEdit();
+			OnConfigurationChanged();
 		}
 		
 		void dgvVLans_SelectionChanged(object sender, EventArgs e)
