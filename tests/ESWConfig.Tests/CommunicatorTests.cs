@@ -38,7 +38,8 @@ namespace ESWConfig.Tests
             var far = Interface("esw1");
             far.Open(DeviceModes.Promiscuous, 10);
             far.Filter = "ether proto 0x88b5";
-            var responder = Task.Run(() =>
+            // A thread of its own: the pool's threads may all be busy with tests running beside this one.
+            var responder = Task.Factory.StartNew(() =>
             {
                 PacketCapture capture;
                 for (int i = 0; i < 200; i++)
@@ -57,7 +58,7 @@ namespace ESWConfig.Tests
                     far.SendPacket(frame, frame.Length);
                     return;
                 }
-            });
+            }, TaskCreationOptions.LongRunning);
 
             byte hi, lo;
             comm.RegisterRead(out hi, out lo, 0x1B, 0x04, 0);
