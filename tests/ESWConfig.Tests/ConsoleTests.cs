@@ -48,6 +48,8 @@ namespace ESWConfig.Tests
             Assert.Contains("5048505248484849", output);   // "20240001"
             Assert.Equal(0, ProgramTyping(index + "\n", out output, "-i", "-m"));
             Assert.Contains("5048505248484849", output);   // "20240001"
+            Assert.Equal(2, ProgramTyping("", out output, "-i", "-m"));
+            Assert.Equal(1, Program(out output, "--if"));
         }
 
         [Fact]

@@ -72,7 +72,10 @@ namespace ESWConfig.Tests
             Console.SetIn(new StringReader(input));
             try
             {
-                return (int)typeof(Rbsw024Communicator).Assembly.EntryPoint.Invoke(null, new object[] { args });
+                var code = (int)typeof(Rbsw024Communicator).Assembly.EntryPoint.Invoke(null, new object[] { args });
+                // Where the program allocated its console, it writes its pause prompt after the job.
+                Console.WriteLine();
+                return code;
             }
             finally
             {

@@ -50,6 +50,17 @@ namespace ESWConfig.Tests
         }
 
         [Fact]
+        public void PairsWithNullItemsCompareAndHash()
+        {
+            var pair = new Pair<string, string>("a", null);
+
+            Assert.False(pair.Equals(null));
+            Assert.True(pair.Equals(new Pair<string, string>("a", null)));
+            Assert.False(pair.Equals(new Pair<string, string>(null, "a")));
+            Assert.Equal(pair.GetHashCode(), new Pair<string, string>("a", null).GetHashCode());
+        }
+
+        [Fact]
         public void LeavesRegistersAtTheirResetValuesUnwritten()
         {
             var holder = new RbswUserConfHolder(new LogicModel { XmlLogicModel = { ConfigurationInfo = { Version = "00000000" } } });

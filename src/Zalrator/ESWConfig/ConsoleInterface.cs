@@ -157,7 +157,7 @@ namespace Zalrator.ESWConfig
             break;
           case "--if":
             // args[1] is read without a length check, so a bare "--if" throws. The exception is
-            // caught below and only its message is printed, and the return code stays 0.
+            // caught below, its message is printed and the return code is 1.
             var iface = getInterfaceByIndexOrName(args[1]);
             if (iface != null)
               returnCode = parseSubinterfaceArguments(iface, args, 2);
@@ -188,6 +188,7 @@ namespace Zalrator.ESWConfig
       {
         Console.WriteLine();
         Console.WriteLine("An exception occured during execution:  " + e.Message);
+        returnCode = 1;
       }
 
       return returnCode;
@@ -297,18 +298,18 @@ namespace Zalrator.ESWConfig
           break;
         case "--dump-registers":
         case "-dr":
-          if (args.Length > argsIndex + 3)
+          if (args.Length > argsIndex + 2)
             Console.WriteLine("Note:  Extra arguments ignored.");
 
           // No file name sends the dump to the console, and one file name writes it to that file.
-          // With two or more extra arguments nothing is dumped and the result is 0.
+          // Any further arguments are ignored after the note above.
           if (args.Length == argsIndex + 1)
           {
             returnCode = doDumpRegisters(iface, dumpType.Registers);
             break;
           }
 
-          if (args.Length == argsIndex + 2)
+          if (args.Length >= argsIndex + 2)
           {
             returnCode = doDumpRegisters(iface, dumpType.Registers, args[argsIndex + 1]);
             break;
@@ -316,7 +317,7 @@ namespace Zalrator.ESWConfig
           break;
         case "--dump-ports":
         case "-dp":
-          if (args.Length > argsIndex + 3)
+          if (args.Length > argsIndex + 2)
             Console.WriteLine("Note:  Extra arguments ignored.");
 
           if (args.Length == argsIndex + 1)
@@ -325,7 +326,7 @@ namespace Zalrator.ESWConfig
             break;
           }
 
-          if (args.Length == argsIndex + 2)
+          if (args.Length >= argsIndex + 2)
           {
             returnCode = doDumpRegisters(iface, dumpType.Ports, args[argsIndex + 1]);
             break;
@@ -333,7 +334,7 @@ namespace Zalrator.ESWConfig
           break;
         case "--dump-atu":
         case "-da":
-          if (args.Length > argsIndex + 3)
+          if (args.Length > argsIndex + 2)
             Console.WriteLine("Note:  Extra arguments ignored.");
 
           if (args.Length == argsIndex + 1)
@@ -342,7 +343,7 @@ namespace Zalrator.ESWConfig
             break;
           }
 
-          if (args.Length == argsIndex + 2)
+          if (args.Length >= argsIndex + 2)
           {
             returnCode = doDumpRegisters(iface, dumpType.ATU, args[argsIndex + 1]);
             break;
@@ -454,13 +455,18 @@ namespace Zalrator.ESWConfig
     private ICaptureDevice askForInterface()
     {
       int ix;
+      string line;
 
+      // The end of the input gives no interface; an index out of the list asks again.
       do
       {
         doListInterfaces();
         Console.WriteLine();
         Console.WriteLine("Enter the index of interface to be used:  ");
-      } while (!int.TryParse(Console.ReadLine(), out ix));
+        line = Console.ReadLine();
+        if (line == null)
+          return null;
+      } while (!int.TryParse(line, out ix) || ix < 0 || ix >= LibPcapLiveDeviceList.Instance.Count);
 
       return LibPcapLiveDeviceList.Instance[ix];
     }
@@ -935,6 +941,7 @@ namespace Zalrator.ESWConfig
       if (!goodSoFar)
       {
         Console.WriteLine(clearLine + "Configuring device failed in step:  Obtain device model");
+        if (outputFileName != null) output.Close();
         return 12;
       }
 
@@ -982,12 +989,13 @@ namespace Zalrator.ESWConfig
       if (!goodSoFar)
       {
         Console.WriteLine(ConsoleInterface.clearLine + "Dump of device data failed.");
+        if (outputFileName != null) output.Close();
         return 667;
       }
 
 
-      // With no file name, output is Console.Out, so this closes the console writer too.
-      output.Close();
+      // With no file name, output is Console.Out, which stays open for the program's later output.
+      if (outputFileName != null) output.Close();
       return 0;
     }
 
@@ -1154,7 +1162,10 @@ namespace Zalrator.ESWConfig
       }
 
       if (!goodSoFar)
+      {
+        if (registerFile != null) registerFile.Close();
         return 51;
+      }
 
       // Scan the file and process line by line
       var comm = new Rbsw024Communicator(iface);
@@ -1375,8 +1386,9 @@ namespace Zalrator.ESWConfig
         }
       }
 
-      // When no output file was given, this closes Console.Out as well.
-      output.Close();
+      // Console.In and Console.Out stay open when no file was given.
+      if (registerFileName != null) input.Close();
+      if (outputFileName != null) output.Close();
       return 0;
     }
   }

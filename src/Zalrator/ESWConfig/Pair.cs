@@ -52,15 +52,16 @@ namespace Zalrator.ESWConfig
 			Pair<T1, T2> pair = obj as Pair<T1, T2>;
 
 			// This requires the exact same closed generic type, so a derived pair never equals a
-			// base pair.
-			if (obj.GetType() != this.GetType())
+			// base pair, and null equals no pair.
+			if (obj == null || obj.GetType() != this.GetType())
 				return (false);
 
-			// The runtime types of the items must match as well, not only their Equals results.
-			if ((pair.Item1.GetType() != this.Item1.GetType()) || (pair.Item2.GetType() != this.Item2.GetType()))
+			// The runtime types of the items must match as well, not only their Equals results. A
+			// null item matches only a null item.
+			if ((pair.Item1?.GetType() != this.Item1?.GetType()) || (pair.Item2?.GetType() != this.Item2?.GetType()))
 				return (false);
 
-			if ((Item1.Equals(pair.Item1) == false) || (Item2.Equals(pair.Item2) == false))
+			if ((Equals(Item1, pair.Item1) == false) || (Equals(Item2, pair.Item2) == false))
 				return (false);
 
 			return (true);
@@ -74,8 +75,8 @@ namespace Zalrator.ESWConfig
 		{
 			// The low 16 bits of Item1's hash fill the upper half, and the low 16 bits of Item2's
 			// hash fill the lower half. For example, 0x12345678 and 0xABCD1234 give 0x56781234.
-			// Equal pairs therefore share a hash, as Equals requires.
-			return (Item1.GetHashCode() << 16) | (Item2.GetHashCode() & 0xFFFF);
+			// Equal pairs therefore share a hash, as Equals requires. A null item hashes as 0.
+			return ((Item1?.GetHashCode() ?? 0) << 16) | ((Item2?.GetHashCode() ?? 0) & 0xFFFF);
 		}
 
 		/// <summary>

@@ -246,13 +246,13 @@ namespace Zalrator.RBSW024
                 reg.hi = repVal.hi;
 
                 if (mc.Ethernet.Bonding.enabled) {                    
-                    // The trunk group's position in TrunkGroupsList goes into hi bits 0 to 2, and
-                    // bit 6 marks the port as a trunk member. Only 3 bits are kept, so index 8 is
-                    // written like index 0. Global 2 register 8 accepts up to 16 groups.
+                    // The trunk group's position in TrunkGroupsList goes into hi bits 0 to 3, and
+                    // bit 6 marks the port as a trunk member. These are the 16 trunk ids that
+                    // Global 2 register 8 accepts.
                     int bondIndex = Array.FindIndex(mc.Ethernet.Bonding.TrunkGroupsList, x => x.Ports.Any(y => y.id == port.Name));
                     if (bondIndex != -1) {
                         reg.hi |= 1 << 6;
-                        reg.hi |= (byte)(bondIndex & 7);
+                        reg.hi |= (byte)(bondIndex & 0x0F);
                     }
                 }
             }            
