@@ -79,13 +79,14 @@ namespace ESWConfig.Tests
         }
 
         /// <summary>
-        /// Chooses esw0 in the adapter list as the user does and waits for the detection to end.
+        /// Chooses esw0 (or the adapter whose text holds adapter) in the adapter list as the user
+        /// does and waits for the detection to end.
         /// </summary>
-        static void Choose(MainForm form)
+        static void Choose(MainForm form, string adapter = "esw0 ")
         {
             ShowPage(form, "slbDevice");
             var adapters = Find<ComboBox>(form, "cbSelectAdapter");
-            Pick(adapters, adapters.Items.Cast<object>().Select(x => x.ToString()).First(x => x.StartsWith("esw0 ")));
+            Pick(adapters, adapters.Items.Cast<object>().Select(x => x.ToString()).First(x => x.Contains(adapter)));
             Until(() => Find<Button>(form, "btnRefreshAdapter").Enabled);
         }
 
@@ -165,6 +166,10 @@ namespace ESWConfig.Tests
                 Assert.Equal("V1-0    ", Text(form, "tbCfgVersion"));
                 Assert.Equal("0", Text(form, "tbHardwareConfigVersion"));
                 Assert.Equal(TwoBoards, Text(form, "cbDeficeModel"));
+
+                // An adapter the program cannot use shows no device, not the one found before.
+                Choose(form, "NFLOG");
+                Assert.Equal(Resources.valNA, Text(form, "tbDeviceType"));
             });
         }
 
@@ -182,6 +187,24 @@ namespace ESWConfig.Tests
                 Assert.StartsWith("esw0 ", Text(form, "cbSelectAdapter"));
                 Assert.Equal(TwoBoards, Text(form, "tbDeviceType"));
             });
+        }
+
+        [Fact]
+        public void AnUnsupportedDeviceIsNotTakenForADetectedOne()
+        {
+            device.Run(OneBoard);
+            try
+            {
+                ProgramTyping("W 0 EEPROM 0xFF 0x00 0x99\nq\n", out output, "--if", "esw0", "-ddro");   // hardware id 0x99
+                WithWindow(form =>
+                {
+                    ShowPage(form, "slbDevice");
+                    Assert.Equal(Resources.msgDetectModelFailed, Job(form, "btnDetectModelDevice")[1]);
+                    Choose(form);
+                    Assert.Equal(Resources.valNA, Text(form, "tbDeviceType"));
+                });
+            }
+            finally { device.Stop(); }
         }
 
         [Fact]
@@ -263,7 +286,9 @@ namespace ESWConfig.Tests
                 Choose(form);
                 string boards = Job(form, "btnDumpDeviceDiagBoard", file)[0];
                 Assert.Contains("Board 1  GLOBAL2  reg 0x1F:  0x0000\nBoard 1  PHY 0    reg 0x1A:  0x000D\nBoard 1 temperature:  40 C", boards);
-                Assert.Equal(boards.Trim(), File.ReadAllText(file).Trim());
+                var saved = new RichTextBox();
+                saved.LoadFile(file);
+                Assert.Equal(boards.Trim(), saved.Text.Trim());
 
                 Assert.Equal(12, Job(form, "btnDumpDeviceDiagPorts")[0].Split('\n').Count(x => x.EndsWith("reg 0x03:  0x1761")));
 

@@ -363,7 +363,7 @@ namespace ESWConfig.Tests
         }
 
         [Fact]
-        public void AnInvalidVlanTagIsRestoredWhenTheUserAgrees()
+        public void AnInvalidVlanTagOrNameIsRestoredWhenTheUserAgrees()
         {
             WithForm(form =>
             {
@@ -380,7 +380,36 @@ namespace ESWConfig.Tests
 
                 Assert.Equal(0, vlans.CurrentCell.RowIndex);
                 Assert.Equal(2, vlans[1, row].Value);
+
+                // An emptied name is refused and kept, so it cannot be given to another VLAN.
+                string name = (string)vlans[0, row].Value;
+                vlans.CurrentCell = vlans[0, row];
+                vlans.BeginEdit(true);
+                vlans.EditingControl.Text = "";
+                Assert.Single(Answer(DialogResult.Yes, () => vlans.CurrentCell = vlans[0, 0]));
+                Application.DoEvents();
+                Assert.Equal(name, vlans[0, row].Value);
+                vlans.BeginEdit(true);
+                vlans.EditingControl.Text = name;
+                Assert.Single(Answer(DialogResult.Yes, () => vlans.CurrentCell = vlans[1, 0]));
             });
+        }
+
+        [Fact]
+        public void RemovingAVlanTakesItFromThePortsThatHadItAsDefault()
+        {
+            string file = Write(SampleConfiguration.Build()), saved = TempFile();
+            WithForm(form =>
+            {
+                form.OpenConfiguration(file);
+                ShowPage(form, "slbVLan");
+                var vlans = Find<DataGridView>(form, "dgvVLans");
+                vlans.CurrentCell = vlans[0, Row(vlans, "Office")];
+                Find<Button>(form, "btnRemoveVLan").PerformClick();
+                Answer(DialogResult.Yes, () => Assert.True(form.SaveConfiguration(saved)));
+            });
+            var ports = Load(saved).XmlLogicModel.Ethernet.VLANs.VLANPortConfiguration;
+            Assert.DoesNotContain(ports.VlanPort.Select(p => p.DefaultVLAN.Item).Concat(new[] { ports.VlanPortDefaults.DefaultVLAN.Item }), x => x is VLANLink);
         }
 
         [Fact]
@@ -433,8 +462,14 @@ namespace ESWConfig.Tests
             var listed = new List<string>();
             try
             {
-                WithForm(form => Answer(DialogResult.Cancel, () => Click(form, "tsmiHelp"), dialog =>
-                    listed.AddRange(Find<DataGridView>(dialog, "dgvHelp").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value))));
+                WithForm(form => Assert.Single(Answer(DialogResult.Cancel, () => Click(form, "tsmiHelp"), dialog =>
+                {
+                    var files = Find<DataGridView>(dialog, "dgvHelp");
+                    listed.AddRange(files.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
+                    // Open with no row selected opens nothing.
+                    files.ClearSelection();
+                    Find<Button>(dialog, "btnOpen").PerformClick();
+                })));
             }
             finally { Directory.Delete(help, true); }
             Assert.Equal(new[] { "Manual_ESWC_cz.pdf Czech", "Manual_ESWC_en.pdf English" }, listed);

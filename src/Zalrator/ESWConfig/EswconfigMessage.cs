@@ -102,10 +102,14 @@ namespace Zalrator.ESWConfig
                 // Uses ErrorLogCallback, which also increments error, so a failed probe during
                 // detection raises the shared counter.
                 deviceInfo = Communicator.GetDeviceInfo(ErrorLogCallback);
+                // A hardware id that DeviceDB lacks throws here: such a device is not supported.
+                if (deviceInfo != null)
+                    Rbsw024TypeId.GetSwitchType(deviceInfo.HardwareId);
             }
             catch (Exception)
             {
-                // Any exception is reported as a connection failure, and deviceInfo stays null.
+                // Any exception is reported as a connection failure, and deviceInfo is null.
+                deviceInfo = null;
                 OnLogThrow(Zalrator.ESWConfig.Properties.Resources.msgConnectionToDeviceFailed, EErrorType.error,
                     Navigation.Unspecified);
                 return;
@@ -147,8 +151,7 @@ namespace Zalrator.ESWConfig
                 if (deviceInfo != null)
                 {
 
-                    // First throws if the detected HardwareId has no DeviceDB entry; nothing here
-                    // catches that.
+                    // FindDevice found only a device whose HardwareId has a DeviceDB entry.
                     UpdateDetectDevice(
                         String.Format(Zalrator.ESWConfig.Properties.Resources.msgDetectModelOk_0,
                             Rbsw024TypeId.DeviceDB.First(x => x.HwTypeId == deviceInfo.HardwareId)),
@@ -506,7 +509,7 @@ namespace Zalrator.ESWConfig
             }
             this.UpdateDetectDevice(Zalrator.ESWConfig.Properties.Resources.msgDetectDeviceBeforeUploadOk, false, true);
 
-            // First throws if the detected HardwareId is not in DeviceDB; it is not caught here.
+            // FindDevice found only a device whose HardwareId is in DeviceDB.
             this.switchType = Rbsw024TypeId.DeviceDB.First(x => x.HwTypeId == deviceInfo.HardwareId);
 
             // Overwrites any device type passed to the constructor, so factory settings always

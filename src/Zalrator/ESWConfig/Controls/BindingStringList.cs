@@ -42,11 +42,10 @@ namespace Zalrator.ESWConfig.Controls
 
         public int IndexOf(KeyValuePair<string, T> item)
         {
-            // Pair lookups use the first match of the key and the first match of the value, so a
-            // value stored twice only matches at its first index. Storing a at 0 and again at 2
-            // makes ("k2", a) not found.
+            // Pair lookups compare the value stored at the key's index, so a value stored under
+            // two keys matches under each of them.
             int i1 = keys.IndexOf(item.Key);
-            int i2 = bindingValues.IndexOf(item.Value);
+            int i2 = (i1 < 0 || !Equals(bindingValues[i1], item.Value)) ? -1 : i1;
             if (i1 < 0)
                 return -1;
             if (i1 != i2)
@@ -100,7 +99,7 @@ namespace Zalrator.ESWConfig.Controls
         public bool Contains(KeyValuePair<string, T> item)
         {
             int i1 = keys.IndexOf(item.Key);
-            int i2 = bindingValues.IndexOf(item.Value);
+            int i2 = (i1 < 0 || !Equals(bindingValues[i1], item.Value)) ? -1 : i1;
             if (i1 < 0 || i2 < 0)
                 return false;
             if (i1 != i2)
@@ -135,7 +134,7 @@ namespace Zalrator.ESWConfig.Controls
         public bool Remove(KeyValuePair<string, T> item)
         {
             int i1 = keys.IndexOf(item.Key);
-            int i2 = bindingValues.IndexOf(item.Value);
+            int i2 = (i1 < 0 || !Equals(bindingValues[i1], item.Value)) ? -1 : i1;
             if (i1 < 0 || i2 < 0)
                 return false;
             if (i1 != i2)
@@ -254,7 +253,11 @@ namespace Zalrator.ESWConfig.Controls
             set
             {
                 int i = keys.IndexOf(key);
-                bindingValues[i] = value;
+                // An unknown key adds the entry, as a dictionary does.
+                if (i < 0)
+                    Add(key, value);
+                else
+                    bindingValues[i] = value;
             }
         }
 

@@ -474,9 +474,13 @@ namespace Zalrator.ESWConfig.Controls
                 // UpdateDeviceInfo here; the detected device goes out through DetectDeviceModel
                 // when the worker completes.
                 this.deviceInfo = this.communicator.GetDeviceInfo(ErrorLogCallback);
+                // A hardware id that DeviceDB lacks throws here: such a device is not supported.
+                if (this.deviceInfo != null)
+                    Rbsw024TypeId.GetSwitchType(this.deviceInfo.HardwareId);
             }
             catch (Exception)
             {
+                this.deviceInfo = null;
                 this.cbSelectAdapter.Enabled = true;
 
                 this.OnLogThrow(Properties.Resources.msgConnectionToDeviceFailed,

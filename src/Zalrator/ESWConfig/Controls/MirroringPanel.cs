@@ -38,11 +38,11 @@ namespace Zalrator.ESWConfig.Controls
             deviceModel = deviceSectionModel.RBSW024CM1; // default model
             AssignPortsByModel(deviceSectionModel.RBSW024CM1); // default model
 
-            // Filled here as well because AssignPortsByModel above already bound copies; this
-            // rebinds both boxes to one shared list.
+            // Filled here as well, each box again with its own copy as in AssignPortsByModel, so
+            // that the two selections stay apart.
             var allPortsList = Rbsw024TypeId.GetSwitchType(deviceModel).Ports.Select(x => x.Name).ToList();
             cbInMonitorPort.DataSource = allPortsList;
-            cbOutMonitorPort.DataSource = allPortsList;
+            cbOutMonitorPort.DataSource = allPortsList.ToList();
 
 
             //Monitored port entries

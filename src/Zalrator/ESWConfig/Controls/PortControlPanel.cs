@@ -470,13 +470,11 @@ namespace Zalrator.ESWConfig.Controls
 
         public void SaveConfiguration (ref Zalrator.RBSW024.LogicModel model)
         {
-            // The defaults are written into the panel's own logicModel, while the rules go into
-            // the model passed by reference. The two are the same object only if LoadConfiguration
-            // was given that model.
+            // The defaults and the rules both go into the model passed by reference.
             if ( defaultPortControl != null )
             {//Aktualizace nastaveni nastaveni defaultní port control
-                logicModel.XmlLogicModel.Ethernet.PortControl.PortDefaults.LinkConfiguration = defaultPortControl.LinkConfiguration;
-                logicModel.XmlLogicModel.Ethernet.PortControl.PortDefaults.AutonegotiationAllowed =
+                model.XmlLogicModel.Ethernet.PortControl.PortDefaults.LinkConfiguration = defaultPortControl.LinkConfiguration;
+                model.XmlLogicModel.Ethernet.PortControl.PortDefaults.AutonegotiationAllowed =
                     ReturnAutonegotiationAllowed(defaultPortControl.AutonegotiationAllowed1Gbps, defaultPortControl.AutonegotiationAllowed100Mbps,
                                                  defaultPortControl.AutonegotiationAllowed10Mbps);
             }

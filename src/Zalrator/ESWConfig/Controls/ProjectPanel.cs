@@ -292,7 +292,7 @@ namespace Zalrator.ESWConfig.Controls
                     // Invoke blocks the calling thread until the UI thread has run the delegate.
                     Invoke((MethodInvoker)delegate
                     {
-                        LoadConfiguration(model);
+                        NewConfiguration(model);
                     });
                     return;
                 }

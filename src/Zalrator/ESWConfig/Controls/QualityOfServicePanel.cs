@@ -295,8 +295,8 @@ namespace Zalrator.ESWConfig.Controls
 
             foreach (Rbsw024TypeId.PortInfo item in Rbsw024TypeId.GetSwitchType(deviceModel).Ports)
             {
-                // FindTrunkOf is asked independently of the bonding flag, so a port in a trunk is
-                // hidden even when bonding is off.
+                // FindTrunkOf gives null while bonding is off, so then every port has a row of
+                // its own.
                 if (logicModel.FindTrunkOf(item.Name) == null)
                 {
                     var port = new PortTrunkQoSRuleEntry($"{item.Name}", $"{item.Name}");

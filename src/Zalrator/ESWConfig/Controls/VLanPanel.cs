@@ -639,7 +639,8 @@ namespace Zalrator.ESWConfig.Controls
 		void dgvVLans_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			// An empty name sets the error but does not return, so the duplicate check below still
-			// runs. If the value is unchanged, the method returns before the duplicate check.
+			// runs, and the VLAN is not renamed. If the value is unchanged, the method returns before
+			// the duplicate check.
 			if(e.ColumnIndex == VLANNAMECOLIDX) {
 				dgvVLans.Rows[e.RowIndex].ErrorText = String.Empty;
 				var currentValue = (string)dgvVLans[e.ColumnIndex,e.RowIndex].Value;
@@ -655,7 +656,7 @@ namespace Zalrator.ESWConfig.Controls
 					dgvVLans.Rows[e.RowIndex].ErrorText = string.Format(Resources.msgName_0_AleradyExists, enteredValue);
 					e.Cancel = true;
 				}
-				else {
+				else if(!e.Cancel) {
 					// Row i of the VLAN grid is entry i + 1 in vLanDefaults, because index 0
 					// always holds the "None" entry. Renaming here keeps the default VLAN combo
 					// list and every port's LinkedVLans keys in step with the new name.
@@ -1125,12 +1126,16 @@ namespace Zalrator.ESWConfig.Controls
 		{
 			if(dgvVLans.CurrentRow != null) {
 				// At least one VLAN always remains. The removed VLAN is also dropped from every
-				// port's LinkedVLans, matched by name.
+				// port's LinkedVLans, matched by name, and a port whose default it was goes back to
+				// "None".
 				if(vLanItems.Count > 1) {
 					var vlanToDelete = vLanItems[dgvVLans.CurrentRow.Index];
 					vLanItems.RemoveAt(dgvVLans.CurrentRow.Index);
 					vLanDefaults.Remove(vlanToDelete.Name);
 					foreach (var item in portItems.BindingValues) {
+						if(item.DefVLan == vlanToDelete) {
+							item.DefVLan = vLanDefaults.BindingValues[0];
+						}
 						if(item.LinkedVLans.ContainsKey(vlanToDelete.Name)) {
 							item.LinkedVLans.Remove(vlanToDelete.Name);
 						}

@@ -111,7 +111,7 @@ namespace Zalrator.ESWConfig.GUI
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            if (dgvHelp.Rows.Count > 0)
+            if (dgvHelp.SelectedRows.Count > 0)
             {
                 // Cell 0 is the File column; Directory "C:\Help" and file "a.pdf" open
                 // "C:\Help\a.pdf" with its associated program.
@@ -122,7 +122,7 @@ namespace Zalrator.ESWConfig.GUI
 
         private void dgvHelp_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvHelp.Rows.Count > 0)
+            if (dgvHelp.SelectedRows.Count > 0)
             {
                 Process.Start(Directory + "\\" + dgvHelp.SelectedRows[0].Cells[0].Value);
                 Close();

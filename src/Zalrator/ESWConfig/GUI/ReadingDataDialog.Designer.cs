@@ -116,7 +116,7 @@ namespace Zalrator.ESWConfig.GUI
             saveRTFFileDialog.Filter = "RTF Files|*.rtf";
             if (saveRTFFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && saveRTFFileDialog.FileName.Length > 0)
             {
-                rtbReadingData.SaveFile(saveRTFFileDialog.FileName, System.Windows.Forms.RichTextBoxStreamType.PlainText);
+                rtbReadingData.SaveFile(saveRTFFileDialog.FileName, System.Windows.Forms.RichTextBoxStreamType.RichText);
             }
         }
         #endregion
